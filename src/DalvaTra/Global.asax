@@ -1,0 +1,1 @@
+<%@ Application Inherits="DalvaTra.Global" Language="C#" %>
