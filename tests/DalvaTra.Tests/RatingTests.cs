@@ -31,10 +31,10 @@ namespace DalvaTra.Tests
         {
             string itemUID = NewItemUID();
 
-            Rate(itemUID, "ann", 3);
+            Rate(itemUID, "ann", 4);
             RatingResponse response = Rate(itemUID, "bob", 5);
             Assert.Equal(2, response.RatingCount);
-            Assert.Equal(4, response.AggregateRating);
+            Assert.Equal(4.5m, response.AggregateRating);
 
             response = Rate(itemUID, "ann", 1);
             Assert.Equal("Error occured while adding rating details.", response.ResponseStatusMessage);

@@ -16,7 +16,7 @@ namespace DalvaTra.Business
             try
             {
                 // Check if itemUID is valid
-                if (!string.IsNullOrEmpty(itemUID))
+                if (long.TryParse(itemUID, out long l_itemUid))
                 {
                     DataSet ds = ratingDataAccess.GetRatings(itemUID);
 
@@ -76,7 +76,7 @@ namespace DalvaTra.Business
                             ratingSum += Convert.ToDecimal(dr["star_rating"]);
                         }
 
-                        ratingResponse.AggregateRating = Math.Round(ratingSum / ratingResponse.RatingCount);
+                        ratingResponse.AggregateRating = Math.Ceiling(ratingSum / ratingResponse.RatingCount * 2) / 2;
                     }
                     else
                     {

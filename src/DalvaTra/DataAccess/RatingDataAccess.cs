@@ -54,7 +54,10 @@ namespace DalvaTra.DataAccess
                 using (DbCommand dbCommand = db.GetStoredProcCommand("BKPOWER.USERWEB_ITEM_RATING_PKG.ITEM_RATING_UPDATE"))
                 {
                      long l_itemUid,l_rating;
-                        long.TryParse(ratingDataContract.ItemUID, out l_itemUid);
+                        if (!long.TryParse(ratingDataContract.ItemUID, out l_itemUid))
+                        {
+                            return dataset;
+                        }
                         l_rating=Convert.ToInt64(ratingDataContract.RatingStar);
                         db.AddInParameter(dbCommand, "n_Item_uid", DbType.Int64,l_itemUid);
                         db.AddInParameter(dbCommand, "v_username", DbType.String, ratingDataContract.UserName);
