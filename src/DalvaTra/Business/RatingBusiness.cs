@@ -16,7 +16,7 @@ namespace DalvaTra.Business
             try
             {
                 // Check if itemUID is valid
-                if (long.TryParse(itemUID, out long l_itemUid))
+                if (long.TryParse(itemUID, out _))
                 {
                     DataSet ds = ratingDataAccess.GetRatings(itemUID);
 
