@@ -67,7 +67,7 @@ namespace DalvaTra.DataAccess
 
                         recordsEffected = db.ExecuteNonQuery(dbCommand);
                         var outputValueResult =  db.GetParameterValue(dbCommand, "v_errors");          
-                         string v_errors = outputValueResult == null ? (string)null : outputValueResult.ToString();
+                         string v_errors = outputValueResult == null ? null : outputValueResult.ToString();
                          if(!string.IsNullOrWhiteSpace(v_errors))
                         {
                           if(v_errors.Contains("errEXIST")){ratingResponse.ResponseStatusMessage=v_errors;}
