@@ -15,7 +15,6 @@ namespace DalvaTra.DataAccess
         public DataSet GetRatings(string itemUID)
         {
             Database db = databaseFactory.GetDatabaseInstance();
-            RatingResponse ratingResponse = new RatingResponse();
 
             DataSet dataSet = null;
             string sqlCommand = string.Empty;
@@ -47,7 +46,6 @@ namespace DalvaTra.DataAccess
             RatingResponse ratingResponse = new RatingResponse();
 
             DataSet dataset = null;
-            string sqlCommand = string.Empty;
 
             try
             {   int recordsEffected = 0;
